@@ -1,0 +1,12 @@
+using QuaviNia.XTime.UserRelation.Baby.App.Dtos;
+
+namespace QuaviNia.XTime.UserRelation.Baby.Admin.Dtos;
+
+public class BabysDto : BabysCreateDto
+{
+    public Guid Id { get; set; }
+
+    public Guid UserId { get; set; }
+
+    public List<BabysDtoUsers> Users { get; set; } = new();
+}

@@ -1,0 +1,6 @@
+namespace QuaviNia.XTime.UserRelation.Baby.App.Dtos;
+
+public class BabysCreateResponseDto
+{
+    public Guid Id { get; set; }
+}

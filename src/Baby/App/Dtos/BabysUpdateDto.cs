@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.UserRelation.Baby.App.Dtos;
+
+public class BabysUpdateDto : BabysCreateDto
+{
+}

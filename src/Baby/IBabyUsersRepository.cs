@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.UserRelation.Baby;
+
+public interface IBabyUsersRepository : IRepository<BabyUsers, Guid>
+{
+}

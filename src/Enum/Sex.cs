@@ -1,0 +1,7 @@
+namespace QuaviNia.XTime.Enum;
+
+public enum Sex
+{
+    Male,
+    Female
+}

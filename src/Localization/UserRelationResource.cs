@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.UserRelation.Localization;
+
+public class UserRelationResource
+{
+}

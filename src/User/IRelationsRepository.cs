@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.UserRelation.User;
+
+public interface IRelationsRepository : IRepository<Relations, Guid>
+{
+}
