@@ -25,16 +25,17 @@ namespace QuaviNia.XTime.UserRelation.User
             await this._relationsRepository.InsertAsync(model).ConfigureAwait(false);
 
             // 2 添加对方的关系
+            Relations bRelations;
             switch (input.RelationType)
             {
                 case UserRelationType.Guardian:
                     {
-                        var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.BabyInfo, false).ConfigureAwait(false);
+                        bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.BabyInfo, false).ConfigureAwait(false);
                     }
                     break;
                 case UserRelationType.BabyInfo:
                     {
-                        var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Guardian, false).ConfigureAwait(false);
+                        bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Guardian, false).ConfigureAwait(false);
                     }
                     break;
                 case UserRelationType.Father:
@@ -45,12 +46,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Son, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Son, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.daughter, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.daughter, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -64,12 +65,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Father, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Father, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Mother, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Mother, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -83,12 +84,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Grandson, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Grandson, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Granddaughter, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Granddaughter, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -102,12 +103,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherPaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherPaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmotherPaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmotherPaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -121,12 +122,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandsonMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandsonMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GranddaughterMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GranddaughterMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -140,12 +141,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmatMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmatMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -159,12 +160,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.SonInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.SonInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.DaughterInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.DaughterInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -178,12 +179,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.FatherInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.FatherInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.MotherInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.MotherInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -197,12 +198,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Nephew, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Nephew, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Niece, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Niece, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -216,12 +217,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Uncle, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Uncle, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Aunt, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Aunt, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -235,12 +236,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NephewLive, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NephewLive, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NieceLive, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NieceLive, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -254,12 +255,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.UncleInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.UncleInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.AuntInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.AuntInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -269,11 +270,12 @@ namespace QuaviNia.XTime.UserRelation.User
                 default: 
                     {
                         // 3 处理成立特殊情况
-                        var bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, input.RelationType, false).ConfigureAwait(false);
+                        bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, input.RelationType, false).ConfigureAwait(false);
                     }
                     break;
 
             }
+            await this._relationsRepository.InsertAsync(bRelations).ConfigureAwait(false);
         }
     }
 }
