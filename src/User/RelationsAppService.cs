@@ -20,7 +20,7 @@ namespace QuaviNia.XTime.UserRelation.User
         public async Task InsertAsync(App.Dtos.RelationsCreateRequestDto input)
         {
             // 1 添加自己的关系
-            var model = await this._relationsManager.CreateAsnyc(CurrentUser.Id!.Value, input.AssociationUserId, input.RelationType, input.IsManager).ConfigureAwait(false);
+            var model = await this._relationsManager.CreateAsync(CurrentUser.Id!.Value, input.AssociationUserId, input.RelationType, input.IsManager).ConfigureAwait(false);
 
             await this._relationsRepository.InsertAsync(model).ConfigureAwait(false);
 
@@ -30,12 +30,12 @@ namespace QuaviNia.XTime.UserRelation.User
             {
                 case UserRelationType.Guardian:
                     {
-                        bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.BabyInfo, false).ConfigureAwait(false);
+                        bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.BabyInfo, false).ConfigureAwait(false);
                     }
                     break;
                 case UserRelationType.BabyInfo:
                     {
-                        bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Guardian, false).ConfigureAwait(false);
+                        bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Guardian, false).ConfigureAwait(false);
                     }
                     break;
                 case UserRelationType.Father:
@@ -46,12 +46,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Son, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Son, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.daughter, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.daughter, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -65,12 +65,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Father, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Father, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Mother, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Mother, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -84,12 +84,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Grandson, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Grandson, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Granddaughter, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Granddaughter, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -103,12 +103,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherPaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherPaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmotherPaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmotherPaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -122,12 +122,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandsonMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandsonMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GranddaughterMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GranddaughterMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -141,12 +141,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandfatherMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmatMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmatMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -160,12 +160,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.SonInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.SonInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.DaughterInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.DaughterInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -179,12 +179,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.FatherInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.FatherInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.MotherInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.MotherInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -198,12 +198,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Nephew, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Nephew, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Niece, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Niece, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -217,12 +217,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Uncle, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Uncle, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Aunt, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Aunt, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -236,12 +236,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NephewLive, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NephewLive, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NieceLive, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NieceLive, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -255,12 +255,12 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.UncleInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.UncleInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.AuntInLaw, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.AuntInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -270,7 +270,7 @@ namespace QuaviNia.XTime.UserRelation.User
                 default: 
                     {
                         // 3 处理成立特殊情况
-                        bRelations = await this._relationsManager.CreateAsnyc(input.AssociationUserId, CurrentUser.Id!.Value, input.RelationType, false).ConfigureAwait(false);
+                        bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, input.RelationType, false).ConfigureAwait(false);
                     }
                     break;
 

@@ -5,7 +5,7 @@ namespace QuaviNia.XTime.UserRelation.User.Manager;
 
 public class RelationsManager : ITransientDependency
 {
-    public Task<Relations> CreateAsnyc(Guid userId, Guid associationUserId, UserRelationType relationType, bool isManager)
+    public Task<Relations> CreateAsync(Guid userId, Guid associationUserId, UserRelationType relationType, bool isManager)
     {
         return Task.FromResult(new Relations
         {
