@@ -175,7 +175,7 @@ public class UserRelationHostTests : IDisposable
         var mine = Assert.Single(await RelationsOfAsync(_userA));
         Assert.Equal((_userB, UserRelationType.Father, true), (mine.AssociationUserId, mine.RelationType, mine.IsManager));
         var theirs = Assert.Single(await RelationsOfAsync(_userB));
-        Assert.Equal((_userA, UserRelationType.daughter, false), (theirs.AssociationUserId, theirs.RelationType, theirs.IsManager));
+        Assert.Equal((_userA, UserRelationType.Daughter, false), (theirs.AssociationUserId, theirs.RelationType, theirs.IsManager));
     }
 
     [Theory]

@@ -7,13 +7,13 @@ public enum UserRelationType
     Father,
     Mother,
     Son,
-    daughter,
+    Daughter,
     GrandfatherPaternal,
     GrandmotherPaternal,
     Grandson,
     Granddaughter,
     GrandfatherMaternal,
-    GrandmatMaternal,
+    GrandmotherMaternal,
     GrandsonMaternal,
     GranddaughterMaternal,
     FatherInLaw,
@@ -26,6 +26,6 @@ public enum UserRelationType
     Niece,
     UncleInLaw,
     AuntInLaw,
-    NephewLive,
-    NieceLive
+    NephewInLaw,
+    NieceInLaw
 }

@@ -51,14 +51,14 @@ namespace QuaviNia.XTime.UserRelation.User
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.daughter, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.Daughter, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
                     }
                     break;
                 case UserRelationType.Son:
-                case UserRelationType.daughter:
+                case UserRelationType.Daughter:
                     {
                         switch (input.UserSex)
                         {
@@ -115,7 +115,7 @@ namespace QuaviNia.XTime.UserRelation.User
                     }
                     break;
                 case UserRelationType.GrandfatherMaternal:
-                case UserRelationType.GrandmatMaternal:
+                case UserRelationType.GrandmotherMaternal:
                     {
                         switch (input.UserSex)
                         {
@@ -146,7 +146,7 @@ namespace QuaviNia.XTime.UserRelation.User
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmatMaternal, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.GrandmotherMaternal, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
@@ -236,19 +236,19 @@ namespace QuaviNia.XTime.UserRelation.User
                             case XTime.Enum.Sex.Male:
                             default:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NephewLive, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NephewInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                             case XTime.Enum.Sex.Female:
                                 {
-                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NieceLive, false).ConfigureAwait(false);
+                                    bRelations = await this._relationsManager.CreateAsync(input.AssociationUserId, CurrentUser.Id!.Value, UserRelationType.NieceInLaw, false).ConfigureAwait(false);
                                 }
                                 break;
                         }
                     }
                     break;
-                case UserRelationType.NephewLive:
-                case UserRelationType.NieceLive:
+                case UserRelationType.NephewInLaw:
+                case UserRelationType.NieceInLaw:
                     {
                         switch (input.UserSex)
                         {
