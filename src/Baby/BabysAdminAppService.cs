@@ -105,8 +105,7 @@ namespace QuaviNia.XTime.UserRelation.Baby
                 Sort = x.babys.Sort,
                 UserName = x.users.UserName
             }).ToList();
-            var result = new PagedResultDto<BabysPageDto>(totalCount, items);
-            return result;
+            return new PagedResultDto<BabysPageDto>(totalCount, items);
         }
     }
 }

@@ -104,8 +104,7 @@ namespace QuaviNia.XTime.UserRelation.Baby
 
             // Mapping the entity returned by InsertAsync lets the response carry values set during
             // insert, such as the Id.
-            var dto = ObjectMapper.Map<Babys, BabysCreateResponseDto>(model);
-            return dto;
+            return ObjectMapper.Map<Babys, BabysCreateResponseDto>(model);
         }
         /// <summary>
         /// Takes the same fields as InsertAsync but edits the existing profile, and returns the
@@ -153,8 +152,7 @@ namespace QuaviNia.XTime.UserRelation.Baby
 
             model = await _babysRepository.UpdateAsync(model).ConfigureAwait(false);
 
-            var dto = ObjectMapper.Map<Babys, BabysCreateResponseDto>(model);
-            return dto;
+            return ObjectMapper.Map<Babys, BabysCreateResponseDto>(model);
         }
     }
 }
